@@ -15,7 +15,6 @@ public class catching_bar : MonoBehaviour
     // Start is called before the first frame update
     void Start() {
         silder = (this.GetComponent<Slider>());
-        Animator aniext = this.GetComponent<Animator>();
     }
 
     // Update is called once per frame
