@@ -14,7 +14,7 @@ public class catching_bar : MonoBehaviour
 
     // Start is called before the first frame update
     void Start() {
-        silder = (this.GetComponent<Slider>());
+        silder = GetComponent<Slider>();
     }
 
     // Update is called once per frame

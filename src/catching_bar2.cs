@@ -15,7 +15,7 @@ public class catching_bar2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        silder = (this.GetComponent<Slider>());
+        silder = GetComponent<Slider>();
 
     }
 

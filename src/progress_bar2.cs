@@ -15,7 +15,7 @@ public class progress_bar2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        silder = (this.GetComponent<Slider>());
+        silder = GetComponent<Slider>();
     }
 
     // Update is called once per frame
